@@ -18,16 +18,16 @@ public class MenuScripts : MonoBehaviour {
     void Start() {
 
 
-        GameObject fpsContoller = GameObject.Find("First Person Controller");
-        if (fpsContoller != null) {
-            if (fpsContoller.GetComponent<MouseLook>() != null) {
-                fpsContoller.GetComponent<MouseLook>().enabled = false;
+        GameObject fpsController = GameObject.Find("First Person Controller");
+        if (fpsController != null) {
+            if (fpsController.GetComponent<MouseLook>() != null) {
+                fpsController.GetComponent<MouseLook>().enabled = false;
             }
-            if (fpsContoller.GetComponent<FPSInputController>() != null) {
-                fpsContoller.GetComponent<FPSInputController>().enabled = false;
+            if (fpsController.GetComponent<FPSInputController>() != null) {
+                fpsController.GetComponent<FPSInputController>().enabled = false;
             }
-            if (fpsContoller.GetComponent<CharacterMotor>()) {
-                fpsContoller.GetComponent<CharacterMotor>().enabled = false;
+            if (fpsController.GetComponent<CharacterMotor>()) {
+                fpsController.GetComponent<CharacterMotor>().enabled = false;
             }
         }
         if (GameObject.Find("Main Camera").GetComponent<MouseLook>() != null) {
@@ -40,16 +40,16 @@ public class MenuScripts : MonoBehaviour {
     }
     void Update() {
 
-        GameObject fpsContoller = GameObject.Find("First Person Controller");
-        if (fpsContoller != null) {
-            if (fpsContoller.GetComponent<MouseLook>() != null) {
-                fpsContoller.GetComponent<MouseLook>().enabled = !isMenuOnScreen;
+        GameObject fpsController = GameObject.Find("First Person Controller");
+        if (fpsController != null) {
+            if (fpsController.GetComponent<MouseLook>() != null) {
+                fpsController.GetComponent<MouseLook>().enabled = !isMenuOnScreen;
             }
-            if (fpsContoller.GetComponent<FPSInputController>() != null) {
-                fpsContoller.GetComponent<FPSInputController>().enabled = !isMenuOnScreen;
+            if (fpsController.GetComponent<FPSInputController>() != null) {
+                fpsController.GetComponent<FPSInputController>().enabled = !isMenuOnScreen;
             }
-            if (fpsContoller.GetComponent<CharacterMotor>()) {
-                fpsContoller.GetComponent<CharacterMotor>().enabled = !isMenuOnScreen;
+            if (fpsController.GetComponent<CharacterMotor>()) {
+                fpsController.GetComponent<CharacterMotor>().enabled = !isMenuOnScreen;
             }
         }
         if (GameObject.Find("Main Camera").GetComponent<MouseLook>() != null) {
