@@ -30,14 +30,14 @@ public class MenuGestureHandler : MonoBehaviour {
 
     // Use this for initialization  
     void Start() {
-        menuButtonRect = mainMenuButton.guiTexture.GetScreenRect();
+        menuButtonRect = mainMenuButton.GetScreenRect();
         
     }
 
     // Update is called once per frame
     void Update() {
-        estratiRect = estratiButton.guiTexture.GetScreenRect();
-        conductRect = conductButton.guiTexture.GetScreenRect();
+        estratiRect = estratiButton.GetScreenRect();
+        conductRect = conductButton.GetScreenRect();
     }
 
     void OnGUI() {
