@@ -8,8 +8,8 @@ using Xunit;
 // The engine is one static state, as in Unity: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// A test a job of ../shared/PROJECT.md, each through the example's scenes and the stand-in's frame loop.
-public class JobTests {
+// What the game does, a test each, through the example's scenes and the stand-in's frame loop.
+public class GameTests {
 
     static void Play(int level) {
         Player.SceneBuilder = Program.BuildScene;
